@@ -1,0 +1,14 @@
+using CalreNix.Properties;
+
+namespace CalreNix.ViewModels.DesignTime
+{
+    /// <summary>
+    /// Design-time instance; it adds nothing to the base view model.
+    /// </summary>
+    internal class DesignTimeWordFindViewModel : WordFindViewModel
+    {
+        public DesignTimeWordFindViewModel()
+        {
+        }
+    }
+}

@@ -1,4 +1,5 @@
 using PowerUser.Model.CustomUI;
+using PowerUser.Model.CustomUI.Controls;
 using PowerUser.Model.CustomUI.Interfaces.Support;
 using PowerUser.ViewModels;
 using CalreNix.Model.Helpers;

@@ -1,6 +1,6 @@
-using ZaltaVan.Model.Enums;
-using ZaltaVan.Model.Managers;
-using ZaltaVan.Model.TaskPane;
+using PowerUser.Model.Enums;
+using PowerUser.Model.Managers;
+using PowerUser.Model.TaskPane;
 using CalreNix.Model.Managers;
 using CalreNix.ViewModels.Library;
 using CalreNix.Views;
@@ -28,7 +28,7 @@ namespace CalreNix.Model.Helpers
                 ProgressManager.Show(Translations.OPENING_LIBRARY);
 
                 PuWordInserter.Instance.SetStartupLibrary(libraryType);
-                TaskPaneManagerWord.Instance.ToggleTaskPaneVisibility(TaskPaneEnum.PuWordInserter, isPressed);
+                TaskPaneManagerWord.Instance.ToggleTaskPaneVisibility(TaskPaneEnum.Library, isPressed);
             }
             finally
             {

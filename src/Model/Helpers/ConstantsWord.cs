@@ -1,4 +1,4 @@
-using ZaltaVan.Model.Helpers;
+using PowerUser.Model.Helpers;
 using CalreNix.Model.Interfaces;
 using Word = Microsoft.Office.Interop.Word;
 

@@ -1,5 +1,5 @@
-using ZaltaVan.Model;
-using ZaltaVan.Model.Helpers;
+using PowerUser.Model;
+using PowerUser.Model.Helpers;
 using PuCommon.Model.Enums;
 using PuCommon.Model.Helpers;
 using System;

@@ -4,18 +4,18 @@ using System.ComponentModel;
 using System.Linq;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Word;
-using ZaltaVan.Model.CustomUI.Artefacts;
-using ZaltaVan.Model.Enums;
-using ZaltaVan.Model.Helpers;
-using ZaltaVan.Model.TaskPane;
-using ZaltaVan.ViewModels.TaskPane;
+using PowerUser.Model.CustomUI.Artefacts;
+using PowerUser.Model.Enums;
+using PowerUser.Model.Helpers;
+using PowerUser.Model.TaskPane;
+using PowerUser.ViewModels.TaskPane;
 using CalreNix.Model.Library.Icons;
 using CalreNix.ViewModels.TaskPane;
-using PelvaVik.Model.Helpers;
-using PelvaVik.Model.Notifications;
-using PelvaVik.Properties;
-using LicenseManager = ZaltaVan.Model.Helpers.LicenseManager;
-using Translations = PelvaVik.Properties.Translations;
+using PuCommon.Model.Helpers;
+using PuCommon.Model.Notifications;
+using PuCommon.Properties;
+using LicenseManager = PowerUser.Model.Helpers.LicenseManager;
+using Translations = PuCommon.Properties.Translations;
 
 namespace CalreNix.Model.Helpers
 {
@@ -184,7 +184,7 @@ namespace CalreNix.Model.Helpers
                             return false;
                         }
 
-                        dict.TryGetValue(TaskPaneEnum.DefaultLibrary, out TaskPaneObjectWord tpObj);
+                        dict.TryGetValue(TaskPaneEnum.Library, out TaskPaneObjectWord tpObj);
                         // A pane counts as pressed only if its control is not disposed, it is
                         // visible, and it belongs to the active document.
                         return tpObj?.ActiveTaskPane != null && !tpObj.ActiveTaskPane.Control.IsDisposed && tpObj.ActiveTaskPane.Visible && tpObj.Document == ConstantsWord.Instance.Application.ActiveDocument;

@@ -6,9 +6,12 @@ namespace CalreNix.Model.Helpers
     using PuCommon.Model;
     using Microsoft.Office.Core;
     using Microsoft.Office.Interop.Word;
+    using ColorFormat = Microsoft.Office.Interop.Word.ColorFormat;
 
     public class OfficeColorHelperWord : OfficeColorHelper
     {
+        private PuColor _currentColor;
+        private bool _isInitialized;
         public override PuColor CurrentColor
         {
             get

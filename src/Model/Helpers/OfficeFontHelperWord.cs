@@ -1,6 +1,6 @@
 using System;
 using Microsoft.Office.Core;
-using ZaltaVan.Model.Helpers;
+using PowerUser.Model.Helpers;
 
 namespace CalreNix.Model.Helpers
 {

@@ -363,6 +363,7 @@ namespace CalreNix.Model.Helpers
         #region Fields
 
         private static readonly object Lock = new object();
+        internal Dictionary<Document, Dictionary<TaskPaneEnum, TaskPaneObjectWord>> TaskPaneStorage { get; }
 
         #endregion
 

@@ -47,7 +47,7 @@ namespace CalreNix.Model.Managers
                 return false;
             }
 
-            return groupShape.Name == "ZALTAVAN_DATA_MAP";
+            return groupShape.Name == "POWER_USER_DATA_MAP";
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using CalreNix.Properties;
 
 namespace CalreNix.ViewModels.DesignTime
 {

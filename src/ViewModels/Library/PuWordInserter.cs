@@ -13,6 +13,7 @@ using CalreNix.Model.Managers;
 using Application = Microsoft.Office.Interop.Word.Application;
 using CalreNix.Model.Helpers.Extensions;
 using PowerUser.Model.Enums;
+using PuCommon.Model.Enums;
 using PowerUser.ViewModels.Library.Pictures.Pexels;
 using PuCommon;
 using PowerUser.Views.Library;

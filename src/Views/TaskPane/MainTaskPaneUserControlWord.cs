@@ -31,6 +31,7 @@ namespace CalreNix.Views.TaskPane
 
         private readonly TaskPaneEnum _taskPaneEnum;
         private readonly Timer _resizeTimer = new Timer();
+        private CustomTaskPane _hostTaskPane;
         #endregion //Properties
 
         /// <summary>
@@ -112,7 +113,7 @@ namespace CalreNix.Views.TaskPane
                     WpfHost.Child = TaskPaneLibrary;
                     WpfHost.Child.AddHandler(UIElement.PreviewMouseDownEvent, new RoutedEventHandler(PreviewMouseDown_Event), true);
                     break;
-                case TaskPaneEnum.Map:
+                case TaskPaneEnum.Maps:
                     TaskPaneMaps = new TaskPaneMapsView();
                     WpfHost.Child = TaskPaneMaps;
                     WpfHost.Child.AddHandler(UIElement.PreviewMouseDownEvent, new RoutedEventHandler(PreviewMouseDown_Event), true);

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using ZaltaVan.Model;
-using ZaltaVan.Model.Enums;
-using ZaltaVan.Model.Library.Icons;
+using PowerUser.Model;
+using PowerUser.Model.Enums;
+using PowerUser.Model.Library.Icons;
 using CalreNix.Model.Managers;
 using Office = Microsoft.Office.Core;
 

@@ -1,4 +1,4 @@
-using ZaltaVan.Model.Enums;
+using PowerUser.Model.Enums;
 using CalreNix.Model;
 using CalreNix.ViewModels.Library.Templates;
 

@@ -4,12 +4,11 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows.Input;
 using System.Windows.Media;
-using ZaltaVan.Model.DynamicShapes;
-using ZaltaVan.Model.Helpers;
-using ZaltaVan.Model.Maps;
-using ZaltaVan.ViewModels.Interfaces;
-using ZaltaVan.ViewModels.Interfaces.Colors;
-using ZaltaVan.ViewModels.Library.Maps;
+using PowerUser.Model.Helpers;
+using PowerUser.Model.Maps;
+using PowerUser.ViewModels.Interfaces;
+using PowerUser.ViewModels.Interfaces.Colors;
+using PowerUser.ViewModels.Library.Maps;
 using CalreNix.Model;
 using CalreNix.Model.Helpers;
 using PuCommon.Model;
@@ -52,6 +51,7 @@ namespace CalreNix.ViewModels.Library.Maps
         private CustomRelayCommand<RangeSettingsViewModel> _removeRangeSettingsCommand;
         private CustomRelayCommand _equalizeRangesCommand;
         private bool _isTaskPaneInitialized;
+        private PowerUser.Model.OfficeShape _officeShape;
 
         public bool IsTaskPaneInitialized
         {
@@ -361,7 +361,7 @@ namespace CalreNix.ViewModels.Library.Maps
                 LogHelper.Warning("Could not edit the map, the selected shape is null.");
                 return;
             }
-            if (_officeShape.Name != "ZALTAVAN_DATA_MAP")
+            if (_officeShape.Name != "POWER_USER_DATA_MAP")
             {
                 LogHelper.Warning("Could not edit the map with the shape " + _officeShape.Name + ".");
                 return;

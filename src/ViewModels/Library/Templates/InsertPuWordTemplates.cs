@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using PowerUser.Model;
 using PowerUser.Model.Interfaces;
-using PowerUser.Model.Settings;
 using PowerUser.ViewModels;
 
 namespace CalreNix.ViewModels.Library.Templates

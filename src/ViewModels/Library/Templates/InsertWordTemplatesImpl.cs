@@ -1,10 +1,8 @@
 using PowerUser.Model;
 using PowerUser.Model.Interfaces;
-using PowerUser.Model.Settings;
 using CalreNix.Model.Helpers;
 using PuCommon.Model;
 using PuCommon.Model.Enums;
-using PuCommon.Model.Interfaces;
 using PuCommon.Model.Notifications;
 using PuCommon.Model.Resources;
 using System;

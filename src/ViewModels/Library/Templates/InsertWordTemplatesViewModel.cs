@@ -493,7 +493,7 @@ namespace CalreNix.ViewModels.Library.Templates
                 index++;
             }
 
-            if (ServerManager.Instance.HasSharedSlideLibraries)
+            if (ServerManager.Instance.HasSharedWordTemplatesLibraries)
             {
                 foreach (var template in ServerManager.Instance.SharedWordTemplates)
                 {
@@ -510,7 +510,7 @@ namespace CalreNix.ViewModels.Library.Templates
                 if (Reorder(categories, index, CONFIGURED_TEMPLATE_CATEGORY_ID, favoriteCategory)) index++;
             }
 
-            if (ServerManager.Instance.HasSharedSlideLibraries)
+            if (ServerManager.Instance.HasSharedWordTemplatesLibraries)
             {
                 HashSet<string> teams = new HashSet<string>();
                 foreach (var template in ServerManager.Instance.SharedWordTemplates)

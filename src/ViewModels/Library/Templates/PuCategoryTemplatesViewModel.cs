@@ -1,6 +1,5 @@
 using System;
 using CalreNix.Model.Helpers;
-using CalreNix.Properties;
 using PuCommon.ViewModels.Common;
 
 namespace CalreNix.ViewModels.Library.Templates

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using ZaltaVan.Model.Library.Templates;
-using ZaltaVan.ViewModels.Library.Templates;
+using PowerUser.Model.Library.Templates;
+using PowerUser.ViewModels.Library.Templates;
 using CalreNix.Model.Helpers;
 
 namespace CalreNix.ViewModels.Library.Templates

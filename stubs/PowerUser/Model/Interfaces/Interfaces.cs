@@ -1,0 +1,37 @@
+// Replacement for the maker's shared Office library: interfaces of the host application and its settings.
+namespace PowerUser.Model.Interfaces
+{
+    /// <summary>
+    /// How shared code reaches Word's documents.
+    /// </summary>
+    public interface IApplicationWord
+    {
+        Microsoft.Office.Interop.Word.Application Application_Word { get; }
+    }
+
+    public interface IOfficeEvents
+    {
+    }
+
+    public interface ITabExplorerSettings
+    {
+        bool OpenTabExplorerAtStartup { get; }
+        bool OneLinePerApplication { get; }
+        int TabExplorerHeight { get; }
+    }
+
+    public interface ITaskPaneLibrarySettings
+    {
+        int TaskPaneLibraryWidth { get; }
+        bool OpenTaskPaneLibraryAtStartup { get; }
+    }
+
+    public interface ICompanyTemplates
+    {
+        bool CompanyTemplatesAsDefaultLibraries { get; }
+    }
+
+    public interface IServerManagerWord
+    {
+    }
+}

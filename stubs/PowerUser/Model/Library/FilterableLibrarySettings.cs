@@ -1,0 +1,7 @@
+// Replacement for the maker's shared Office library: filter settings of a library.
+namespace PowerUser.Model.Library
+{
+    public class FilterableLibrarySettings
+    {
+    }
+}

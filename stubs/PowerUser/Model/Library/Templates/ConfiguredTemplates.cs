@@ -1,0 +1,41 @@
+// Replacement for the maker's shared Office library: user-configured template files.
+using System;
+using System.IO;
+
+namespace PowerUser.Model.Library.Templates
+{
+    /// <summary>
+    /// A template file the user added to the library; serialized into the settings.
+    /// </summary>
+    public class ConfiguredTemplates
+    {
+        public ConfiguredTemplates()
+        {
+        }
+
+        public ConfiguredTemplates(string filePath)
+        {
+            FilePath = filePath;
+            Name = Path.GetFileNameWithoutExtension(filePath);
+        }
+
+        public string FilePath { get; set; }
+        public string Name { get; set; }
+    }
+
+    /// <summary>
+    /// A configured template as a library file with a preview.
+    /// </summary>
+    public class SharedTemplate
+    {
+        public SharedTemplate(ConfiguredTemplates configuredTemplates)
+        {
+            throw new NotImplementedException();
+        }
+
+        public string LocalPath { get; }
+        public string PreviewLocalPath { get; }
+        public string Name { get; }
+        public string Extension { get; }
+    }
+}

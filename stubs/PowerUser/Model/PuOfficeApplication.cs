@@ -1,6 +1,8 @@
 // Replacement for the maker's shared Office library: the host application model.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using Microsoft.Office.Tools;
 using PowerUser.Model.CustomUI.Artefacts;
 using PowerUser.Model.CustomUI.Artefacts.Backstage;
@@ -11,7 +13,10 @@ using PowerUser.Model.FeatureUsages;
 using PowerUser.Model.Helpers;
 using PowerUser.Model.Interfaces;
 using PuCommon.Model;
+using PuCommon.Model.Enums;
+using PuCommon.Model.Helpers;
 using PuCommon.Model.Notifications;
+using PuCommon.Properties;
 
 namespace PowerUser.Model
 {
@@ -20,6 +25,10 @@ namespace PowerUser.Model
     /// </summary>
     public abstract class PuOfficeApplication
     {
+        #region Fields
+        private static readonly Random Random = new Random();
+        #endregion
+
         #region Abstract members
         public abstract bool HasActiveOfficeObject { get; }
         public abstract bool ActiveOfficeObjectHasWindows { get; }
@@ -53,19 +62,71 @@ namespace PowerUser.Model
         #endregion
 
         #region Properties
-        public OfficeVersion OfficeVersion => throw new NotImplementedException();
-        public string FolderPath => throw new NotImplementedException();
+        /// <summary>
+        /// From the major version of Version: 14 Office 2010, 15 Office 2013, 16 and later Office 365.
+        /// </summary>
+        public OfficeVersion OfficeVersion
+        {
+            get
+            {
+                int.TryParse(Version?.Split('.')[0], out var major);
+                if (major >= 16)
+                {
+                    return OfficeVersion.Office365;
+                }
+                if (major == 15)
+                {
+                    return OfficeVersion.Office2013;
+                }
+                return major == 14 ? OfficeVersion.Office2010 : OfficeVersion.Unknown;
+            }
+        }
+
+        /// <summary>
+        /// The folder of the add-in's local data.
+        /// </summary>
+        public string FolderPath => Helper.DataFolder;
+
+        /// <summary>
+        /// The folder where the add-in puts temporary files (emptied by AfterTempFolderUsed).
+        /// </summary>
+        private static string TempFolderPath => Path.Combine(Path.GetTempPath(), "CalreNix");
+
         /// <summary>
         /// The add-in's task-pane collection, handed on by the add-in at start-up.
         /// </summary>
         public CustomTaskPaneCollection CustomTaskPanes { get; set; }
-        public bool IsProtectedOrInSlideShow => throw new NotImplementedException();
+
+        /// <summary>
+        /// A document open in protected view has no window (the host has no slide show).
+        /// </summary>
+        public bool IsProtectedOrInSlideShow
+        {
+            get
+            {
+                try
+                {
+                    return HasActiveOfficeObject && !ActiveOfficeObjectHasWindows;
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
+            }
+        }
         #endregion
 
         #region Methods
+        /// <summary>
+        /// Logs a warning for versions older than Office 2013.
+        /// </summary>
         public static void CheckVersion()
         {
-            throw new NotImplementedException();
+            var application = OfficeGlobals.Instance.PuOfficeApplication;
+            if (application.OfficeVersion < OfficeVersion.Office2013)
+            {
+                LogHelper.Warning($"Office version {application.Version} is older than Office 2013: some features may not work.");
+            }
         }
 
         /// <summary>
@@ -73,22 +134,54 @@ namespace PowerUser.Model
         /// </summary>
         public void ShowStartupNotification()
         {
-            throw new NotImplementedException();
+            if (!CanShowHintNotification)
+            {
+                return;
+            }
+            var isFreeVersion = !LicenseManager.Instance.IsValidLicense || ConstantsForDebug.Instance.FOR_DEBUG_IS_FREE_VERSION;
+            var notifications = isFreeVersion ? FreeVersionNotifications : HintNotifications.Concat(BlogNotifications).ToList();
+            if (notifications.Count > 0)
+            {
+                NotificationManager.AddNotification(notifications[Random.Next(notifications.Count)]);
+            }
         }
 
+        /// <summary>
+        /// Deletes the files left in the temporary folder.
+        /// </summary>
         public void AfterTempFolderUsed()
         {
-            throw new NotImplementedException();
+            try
+            {
+                DirectoryHelper.Delete(TempFolderPath, true);
+            }
+            catch (Exception exception)
+            {
+                LogHelper.Error(exception);
+            }
         }
 
         protected NotificationImpl BlogNotificationFactory(string text, NotificationAction action)
         {
-            throw new NotImplementedException();
+            return new Notification(text, Translations.HINT_NOTIFICATION_TITLE, NotificationType.InformationWithButtons, 10) { Action = action };
         }
 
+        /// <summary>
+        /// Hints whose click runs the matching ribbon button.
+        /// </summary>
         protected List<NotificationImpl> GetCommonNotifications()
         {
-            throw new NotImplementedException();
+            return new List<NotificationImpl>
+            {
+                BlogNotificationFactory(Translations.HINT_NOTIFICATION_CLICK_HERE_TO_FIND_ANY_FEATURE_BY_ITS_NAME, ButtonAction(CustomUiConstants.ConstantsWord.FIND)),
+                BlogNotificationFactory(Translations.HINT_NOTIFICATION_CLICK_HERE_TO_SEE_THE_MOST_USEFUL_KEYBOARD_SHORTCUTS, ButtonAction(CustomUiConstants.ConstantsWord.WORD_SHORTCUTS)),
+                BlogNotificationFactory(Translations.HINT_NOTIFICATION_CLICK_HERE_TO_OPEN_THE_LIBRARY, ButtonAction(CustomUiConstants.ConstantsWord.INSERT_WORD_TEMPLATES))
+            };
+        }
+
+        private NotificationAction ButtonAction(string controlId)
+        {
+            return new NotificationAction(() => ((OfficeActionManager)ActionManager).OnButtonClick(controlId));
         }
         #endregion
     }

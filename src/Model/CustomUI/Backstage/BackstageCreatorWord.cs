@@ -1,5 +1,5 @@
-using System;
 using PowerUser.Model.CustomUI.Artefacts;
+using PowerUser.Model.CustomUI.Artefacts.Backstage;
 using PowerUser.Model.CustomUI.Interfaces;
 
 namespace CalreNix.Model.CustomUI.Backstage
@@ -11,7 +11,7 @@ namespace CalreNix.Model.CustomUI.Backstage
     {
         public IControlContainer GetArtefact(PuArtefact artefact)
         {
-            throw new NotImplementedException();
+            return CustomUiConstants.GetCustomUiControl<BackstageObject>("backstage");
         }
     }
 }

@@ -1,6 +1,7 @@
 // Replacement for the maker's shared Office library: the base of the control tables.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using PowerUser.Model.CustomUI.Controls;
 
 namespace PowerUser.Model.CustomUI.Artefacts
@@ -20,13 +21,17 @@ namespace PowerUser.Model.CustomUI.Artefacts
         /// <summary>
         /// All registered controls.
         /// </summary>
-        public IEnumerable<ControlBase> Controls => throw new NotImplementedException();
+        public IEnumerable<ControlBase> Controls => Dicts.SelectMany(d => d.Values);
 
         protected abstract void InitializeDicts();
 
+        /// <summary>
+        /// Marks the free-version copies (ids starting with FREE_VERSION); returns the control.
+        /// </summary>
         protected T InitializeProperties<T>(T control) where T : ControlBase
         {
-            throw new NotImplementedException();
+            control.IsFreeVersionSpecific = control.Id != null && control.Id.StartsWith(CustomUiConstants.ConstantsWord.FREE_VERSION, StringComparison.Ordinal);
+            return control;
         }
 
         /// <summary>
@@ -34,7 +39,14 @@ namespace PowerUser.Model.CustomUI.Artefacts
         /// </summary>
         public ControlBase GetControl(string id)
         {
-            throw new NotImplementedException();
+            foreach (var dict in Dicts)
+            {
+                if (dict.TryGetValue(id, out var control))
+                {
+                    return control;
+                }
+            }
+            return null;
         }
     }
 }

@@ -1,6 +1,8 @@
 // Replacement for the maker's shared Office library: control lookup and control ids.
-using System;
+using System.Collections.Generic;
 using PowerUser.Model.CustomUI.Controls;
+using PowerUser.Model.Helpers;
+using PuCommon.Properties;
 
 namespace PowerUser.Model.CustomUI.Artefacts
 {
@@ -17,7 +19,15 @@ namespace PowerUser.Model.CustomUI.Artefacts
         /// </summary>
         public static ControlBase GetCustomUiControl(string id)
         {
-            throw new NotImplementedException();
+            var application = OfficeGlobals.Instance.PuOfficeApplication;
+            var control = application.RibbonConstants.GetControl(id)
+                          ?? application.ContextMenusConstants.GetControl(id)
+                          ?? application.BackstageConstants.GetControl(id);
+            if (control == null)
+            {
+                throw new KeyNotFoundException(string.Format(Translations.THIS_BUTTON_IS_NOT_KNOWN_COLON_X, id));
+            }
+            return control;
         }
 
         public static class ConstantsWord

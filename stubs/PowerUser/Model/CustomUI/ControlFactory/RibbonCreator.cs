@@ -1,6 +1,6 @@
 // Replacement for the maker's shared Office library: the ribbon tree builder base.
-using System;
 using PowerUser.Model.CustomUI.Artefacts;
+using PowerUser.Model.CustomUI.Artefacts.Ribbon.Controls;
 using PowerUser.Model.CustomUI.Controls;
 using PowerUser.Model.CustomUI.Interfaces;
 
@@ -23,7 +23,10 @@ namespace PowerUser.Model.CustomUI.ControlFactory
         /// </summary>
         protected IControlContainer CreateGroupRenewLicense()
         {
-            throw new NotImplementedException();
+            var group = GetControlBase<RibbonGroup>(CustomUiConstants.ConstantsWord.FREE_VERSION_GROUP_RENEW_LICENSE);
+            group.AddChildren(GetControlBase(CustomUiConstants.ConstantsWord.OUR_OFFERS));
+            group.AddChildren(GetControlBase(CustomUiConstants.ConstantsWord.FREE_VERSION_INSERT_LICENSE_KEY));
+            return group;
         }
     }
 }

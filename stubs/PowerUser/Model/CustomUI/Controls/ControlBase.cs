@@ -1,6 +1,7 @@
 // Replacement for the maker's shared Office library: the base of every custom UI control.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Linq;
 using PowerUser.Model.CustomUI.Interfaces;
 using PowerUser.Model.CustomUI.Interfaces.Support;
@@ -28,6 +29,13 @@ namespace PowerUser.Model.CustomUI.Controls
         public Func<bool> GetVisible { get; set; }
         public List<IControlContainer> Children { get; } = new List<IControlContainer>();
 
+        /// <summary>
+        /// The customUI element name (button, menu, group...).
+        /// </summary>
+        protected abstract string ElementName { get; }
+        protected virtual bool HasGetVisible => true;
+        protected virtual bool HasGetEnabled => false;
+
         public void AddChildren(IControlContainer child)
         {
             Children.Add(child);
@@ -43,15 +51,53 @@ namespace PowerUser.Model.CustomUI.Controls
         /// </summary>
         public virtual XElement ToXml()
         {
-            throw new NotImplementedException();
+            var element = new XElement(CustomUi.Namespace + ElementName, new XAttribute("id", Id));
+            AddAttribute(element, "getLabel", GetLabel != null);
+            AddAttribute(element, "getScreentip", GetScreentip != null);
+            AddAttribute(element, "getSupertip", GetSupertip != null);
+            AddAttribute(element, "getImage", GetImage != null);
+            AddAttribute(element, "getVisible", HasGetVisible);
+            AddAttribute(element, "getEnabled", HasGetEnabled);
+            if (Keytip != null)
+            {
+                element.Add(new XAttribute("keytip", Keytip));
+            }
+            if (OnAction != null)
+            {
+                element.Add(new XAttribute("onAction", OnAction));
+            }
+            element.Add(Children.Select(c => c.ToXml()));
+            return element;
+        }
+
+        /// <summary>
+        /// A callback attribute: getLabel="GetLabel" and so on.
+        /// </summary>
+        protected static void AddAttribute(XElement element, string callback, bool condition)
+        {
+            if (condition)
+            {
+                element.SetAttributeValue(callback, char.ToUpperInvariant(callback[0]) + callback.Substring(1));
+            }
+        }
+
+        /// <summary>
+        /// An element without id or callbacks that only holds the children (ribbon, tabs...).
+        /// </summary>
+        protected XElement ToContainerXml()
+        {
+            return new XElement(CustomUi.Namespace + ElementName, Children.Select(c => c.ToXml()));
         }
     }
 
     public class Button : ControlBase
     {
+        protected override string ElementName => "button";
+        protected override bool HasGetEnabled => true;
     }
 
     public class Menu : ControlBase
     {
+        protected override string ElementName => "menu";
     }
 }

@@ -1,17 +1,26 @@
 // Replacement for the maker's shared Office library: image scaling.
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 
 namespace PowerUser.Model.Helpers
 {
     public static class ImageHelper
     {
         /// <summary>
-        /// Scales the image proportionally to the given height.
+        /// A copy of the image scaled proportionally to the given height.
         /// </summary>
         public static Image ScaleImage(Image image, int height)
         {
-            throw new NotImplementedException();
+            var width = Math.Max(1, (int)Math.Round((double)image.Width * height / image.Height));
+            var scaled = new Bitmap(width, height);
+            using (var graphics = Graphics.FromImage(scaled))
+            {
+                graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
+                graphics.DrawImage(image, 0, 0, width, height);
+            }
+
+            return scaled;
         }
     }
 }

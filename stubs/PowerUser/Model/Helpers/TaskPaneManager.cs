@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using Microsoft.Office.Core;
 using Microsoft.Office.Tools;
 using PowerUser.Model.TaskPane;
 
@@ -19,8 +20,11 @@ namespace PowerUser.Model.Helpers
 
         protected Dictionary<object, Dictionary<TaskPaneEnum, CustomTaskPane>> AttachedCustomTaskPanes { get; } = new Dictionary<object, Dictionary<TaskPaneEnum, CustomTaskPane>>();
         protected CustomTaskPane ActiveTaskPane { get; set; }
-        protected int DefaultHeight => throw new NotImplementedException();
-        protected int DefaultWidth => throw new NotImplementedException();
+        /// <summary>
+        /// The pane frame added to the saved control size: none, so a reopened pane keeps the saved size.
+        /// </summary>
+        protected int DefaultHeight => 0;
+        protected int DefaultWidth => 0;
         #endregion
 
         #region Methods
@@ -33,19 +37,52 @@ namespace PowerUser.Model.Helpers
         protected abstract void CleanupCurrentTaskPane();
         protected abstract CustomTaskPane CreateCustomTaskPane(TaskPaneObject taskPaneObject);
 
+        /// <summary>
+        /// Creates the pane, registers it for the active Office object and initializes its view.
+        /// </summary>
         protected void CreateTaskPane(TaskPaneObject taskPaneObject)
         {
-            throw new NotImplementedException();
+            var taskPane = CreateCustomTaskPane(taskPaneObject);
+
+            if (!AttachedCustomTaskPanes.TryGetValue(ActiveOfficeObject, out var taskPanes))
+            {
+                taskPanes = new Dictionary<TaskPaneEnum, CustomTaskPane>();
+                AttachedCustomTaskPanes[ActiveOfficeObject] = taskPanes;
+            }
+
+            taskPanes[taskPaneObject.Type] = taskPane;
+            taskPaneObject.ActiveTaskPane = taskPane;
+            ActiveTaskPane = taskPane;
+            taskPane.VisibleChanged += ActiveTaskPaneOnVisibleChanged;
+
+            OnTaskPaneCreated(taskPaneObject);
+            InitializeTaskPane(taskPaneObject);
         }
 
+        /// <summary>
+        /// Left and right panes take the object's width, top and bottom panes its height.
+        /// </summary>
         protected void SetSize(CustomTaskPane taskPane, TaskPaneObject taskPaneObject)
         {
-            throw new NotImplementedException();
+            switch (taskPane.DockPosition)
+            {
+                case MsoCTPDockPosition.msoCTPDockPositionLeft:
+                case MsoCTPDockPosition.msoCTPDockPositionRight:
+                    taskPane.Width = taskPaneObject.Width;
+                    break;
+                case MsoCTPDockPosition.msoCTPDockPositionTop:
+                case MsoCTPDockPosition.msoCTPDockPositionBottom:
+                    taskPane.Height = taskPaneObject.Height;
+                    break;
+            }
         }
 
+        /// <summary>
+        /// The ribbon's toggle buttons follow a pane the user closes.
+        /// </summary>
         protected void ActiveTaskPaneOnVisibleChanged(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            OfficeGlobals.Instance.Ribbon?.Invalidate();
         }
         #endregion
     }

@@ -2,7 +2,7 @@
 namespace PowerUser.Model.Interfaces
 {
     /// <summary>
-    /// A library file with a preview image, kept on this machine.
+    /// A library file with a preview image, kept on this machine and fetched from its source.
     /// </summary>
     public interface ISharedLibraryWithPreview
     {
@@ -12,6 +12,14 @@ namespace PowerUser.Model.Interfaces
         string PreviewLocalPath { get; }
         string Name { get; }
         string TeamName { get; }
+        /// <summary>
+        /// Where the file comes from: a path or a URI.
+        /// </summary>
+        string SourcePath { get; }
+        /// <summary>
+        /// Where the preview comes from (a path or a URI); null when it is made from the file.
+        /// </summary>
+        string PreviewSourcePath { get; }
     }
 
     public interface IPuLibraryExtension

@@ -1,13 +1,28 @@
 // Replacement for the maker's shared Office library: library extensions.
-using System;
+using System.IO;
+using PuCommon.Model.Helpers;
 
 namespace PowerUser.Model.Managers
 {
     public static class ExtensionManager
     {
+        /// <summary>
+        /// The user's icon files listed by the library.
+        /// </summary>
+        public static string IconsFolder => Path.Combine(Helper.DataFolder, "Library", "Icons");
+
+        /// <summary>
+        /// The user's picture files listed by the library.
+        /// </summary>
+        public static string PicturesFolder => Path.Combine(Helper.DataFolder, "Library", "Pictures");
+
+        /// <summary>
+        /// There is no extension server: this makes sure the library's local folders exist.
+        /// </summary>
         public static void DownloadExtensionsIfNeeded(bool force)
         {
-            throw new NotImplementedException();
+            Directory.CreateDirectory(IconsFolder);
+            Directory.CreateDirectory(PicturesFolder);
         }
     }
 }

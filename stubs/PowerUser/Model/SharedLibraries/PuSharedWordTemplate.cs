@@ -10,6 +10,8 @@ namespace PowerUser.Model.SharedLibraries
         public string CompanyName { get; set; }
         public string TeamName { get; set; }
         public string Name { get; set; }
+        public string SourcePath { get; set; }
+        public string PreviewSourcePath { get; set; }
         public string LocalPath { get; set; }
         public string PreviewLocalPath { get; set; }
         public bool FileExist => File.Exists(LocalPath);

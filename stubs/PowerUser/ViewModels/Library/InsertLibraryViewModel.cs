@@ -1,9 +1,10 @@
 // Replacement for the maker's shared Office library: the category/tile library view model.
-using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using PowerUser.Model.Library;
 using PowerUser.ViewModels.Interfaces;
+using PuCommon.Properties;
 using PuCommon.ViewModels.Common;
 
 namespace PowerUser.ViewModels.Library
@@ -14,9 +15,16 @@ namespace PowerUser.ViewModels.Library
     public abstract class InsertLibraryViewModel : MainViewModel, IInsertResourcesViewModel
     {
         #region Fields
+        /// <summary>
+        /// Stands for the current category while the library has none.
+        /// </summary>
+        private static readonly PuCategoryViewModel NoCategory = new PuCategoryViewModel(string.Empty);
+
         private ObservableCollection<PuCategoryViewModel> _horizontalCategories;
         private ObservableCollection<PuCategoryViewModel> _verticalCategories;
         private ObservableCollection<PuImageBaseViewModel> _puImagesInCategory;
+        private PuCategoryViewModel _currentHorizontalCategory;
+        private PuCategoryViewModel _currentVerticalCategory;
         #endregion
 
         #region Properties
@@ -38,98 +46,108 @@ namespace PowerUser.ViewModels.Library
             set => SetProperty(() => PuImagesInCategory, ref _puImagesInCategory, value);
         }
 
-        public bool HasVerticalCategories => throw new NotImplementedException();
+        public bool HasVerticalCategories => VerticalCategories != null && VerticalCategories.Count > 0;
 
-        protected virtual FilterableLibrarySettings FilterableLibrarySettings => throw new NotImplementedException();
+        protected abstract FilterableLibrarySettings FilterableLibrarySettings { get; }
         #endregion
 
         #region Overridable methods
-        public virtual List<PuImageBaseViewModel> GetImagesInCategory()
-        {
-            throw new NotImplementedException();
-        }
+        public abstract List<PuImageBaseViewModel> GetImagesInCategory();
 
-        public virtual List<PuImageBaseViewModel> GetAllImagesInCategory()
-        {
-            throw new NotImplementedException();
-        }
+        public abstract List<PuImageBaseViewModel> GetAllImagesInCategory();
 
         /// <summary>
         /// Fills the list of horizontal categories (tabs).
         /// </summary>
-        protected virtual void GetLazyLoadingHorizontalCategories(List<PuCategoryViewModel> categories)
-        {
-            throw new NotImplementedException();
-        }
+        protected abstract void GetLazyLoadingHorizontalCategories(List<PuCategoryViewModel> categories);
 
-        protected virtual void ReorderHorizontalCategories()
-        {
-            throw new NotImplementedException();
-        }
+        protected abstract void ReorderHorizontalCategories();
 
-        protected virtual void ReorderVerticalCategories()
-        {
-            throw new NotImplementedException();
-        }
+        protected abstract void ReorderVerticalCategories();
 
-        protected virtual void OnHorizontalCategoryCommand(PuCategoryViewModel horizontalCategory)
-        {
-            throw new NotImplementedException();
-        }
+        protected abstract void OnHorizontalCategoryCommand(PuCategoryViewModel horizontalCategory);
 
-        protected virtual void OnVerticalCategoryCommand(PuCategoryViewModel category)
-        {
-            throw new NotImplementedException();
-        }
+        protected abstract void OnVerticalCategoryCommand(PuCategoryViewModel category);
         #endregion
 
         #region Methods
+        /// <summary>
+        /// The current horizontal category (an empty one while there is none).
+        /// </summary>
         protected PuCategoryViewModel GetHorizontalCategory()
         {
-            throw new NotImplementedException();
+            return _currentHorizontalCategory ?? NoCategory;
         }
 
         protected List<PuCategoryViewModel> GetHorizontalCategories()
         {
-            throw new NotImplementedException();
+            var categories = new List<PuCategoryViewModel>();
+            GetLazyLoadingHorizontalCategories(categories);
+            return categories;
         }
 
         protected void Reorder()
         {
-            throw new NotImplementedException();
+            ReorderHorizontalCategories();
+            ReorderVerticalCategories();
         }
 
         /// <summary>
-        /// Moves the category with this id to the index; false when it is absent.
+        /// Moves the category with this id to the index; false when it is absent or is the favorite
+        /// (already placed first).
         /// </summary>
         protected bool Reorder(List<PuCategoryViewModel> categories, int index, string id, PuCategoryViewModel favorite)
         {
-            throw new NotImplementedException();
+            var category = categories.FirstOrDefault(c => c.Id == id);
+            if (category == null || (favorite != null && favorite.Id == id))
+                return false;
+
+            categories.Remove(category);
+            categories.Insert(System.Math.Min(index, categories.Count), category);
+            return true;
         }
 
         protected void SetCurrentHorizontalCategory(int index)
         {
-            throw new NotImplementedException();
+            _currentHorizontalCategory = GetCategory(HorizontalCategories, index);
         }
 
         protected void SetCurrentVerticalCategory(int index)
         {
-            throw new NotImplementedException();
+            _currentVerticalCategory = GetCategory(VerticalCategories, index);
         }
 
+        /// <summary>
+        /// The images of the horizontal category, narrowed to the vertical one unless it is null or "All".
+        /// </summary>
         protected IEnumerable<PuImageBaseViewModel> GetPuImages(PuCategoryViewModel verticalCategory, PuCategoryViewModel horizontalCategory)
         {
-            throw new NotImplementedException();
+            var allVerticals = verticalCategory == null || verticalCategory.Name == Translations.ALL;
+            return GetAllImagesInCategory().Where(i => i.PuImage.HasHorizontalCategory(horizontalCategory)
+                && (allVerticals || i.PuImage.VerticalCategories.Any(c => c.Id == verticalCategory.Id)));
         }
 
         public void OnHorizontalCategoriesSelectionChange(int index)
         {
-            throw new NotImplementedException();
+            if (GetCategory(HorizontalCategories, index) == null)
+                return;
+
+            SetCurrentHorizontalCategory(index);
+            OnHorizontalCategoryCommand(_currentHorizontalCategory);
         }
 
         public void OnVerticalCategoriesSelectionChange(int index)
         {
-            throw new NotImplementedException();
+            if (GetCategory(VerticalCategories, index) == null)
+                return;
+
+            SetCurrentVerticalCategory(index);
+            OnVerticalCategoryCommand(_currentVerticalCategory);
+        }
+
+        private static PuCategoryViewModel GetCategory(IList<PuCategoryViewModel> categories, int index)
+        {
+            return categories != null && index >= 0 && index < categories.Count ? categories[index] : null;
         }
         #endregion
     }

@@ -1,5 +1,4 @@
 // Replacement for the maker's shared Office library: user-configured template files.
-using System;
 using System.IO;
 
 namespace PowerUser.Model.Library.Templates
@@ -24,13 +23,16 @@ namespace PowerUser.Model.Library.Templates
     }
 
     /// <summary>
-    /// A configured template as a library file with a preview.
+    /// A configured template as a library file; its preview is a ".png" of the same name beside it.
     /// </summary>
     public class SharedTemplate
     {
         public SharedTemplate(ConfiguredTemplates configuredTemplates)
         {
-            throw new NotImplementedException();
+            LocalPath = configuredTemplates.FilePath;
+            PreviewLocalPath = Path.ChangeExtension(LocalPath, ".png");
+            Name = configuredTemplates.Name;
+            Extension = Path.GetExtension(LocalPath);
         }
 
         public string LocalPath { get; }

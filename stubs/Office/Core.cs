@@ -177,6 +177,12 @@ namespace Microsoft.Office.Core
         msoShapeOval = 9
     }
 
+    public enum MsoZOrderCmd
+    {
+        msoBringToFront = 0,
+        msoSendToBack = 1
+    }
+
     public enum MsoCTPDockPosition
     {
         msoCTPDockPositionLeft = 0,

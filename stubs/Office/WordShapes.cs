@@ -173,6 +173,14 @@ namespace Microsoft.Office.Interop.Word
             ParentGroup = null;
         }
 
+        /// <summary>Moves the shape to the front or the back of its group or of the document.</summary>
+        public void ZOrder(MsoZOrderCmd ZOrderCmd)
+        {
+            var owner = ParentGroup != null ? ParentGroup.GroupItems.Items : _document.Shapes.Items;
+            owner.Remove(this);
+            owner.Insert(ZOrderCmd == MsoZOrderCmd.msoSendToBack ? 0 : owner.Count, this);
+        }
+
         /// <summary>Puts the group's items back where the group was; they replace it in the selection.</summary>
         public ShapeRange Ungroup()
         {

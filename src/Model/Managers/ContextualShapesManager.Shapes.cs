@@ -1,4 +1,5 @@
-using System;
+using CalreNix.Model.Helpers;
+using CalreNix.Model.Helpers.Extensions;
 using Word = Microsoft.Office.Interop.Word;
 
 namespace CalreNix.Model.Managers
@@ -10,7 +11,15 @@ namespace CalreNix.Model.Managers
         /// </summary>
         internal bool HasOneGroupShape(out Word.Shape groupShape)
         {
-            throw new NotImplementedException();
+            groupShape = null;
+            var shapeRange = ConstantsWord.Instance.Application.Selection.ShapeRange;
+            if (shapeRange.Count != 1 || !shapeRange[1].IsGroup())
+            {
+                return false;
+            }
+
+            groupShape = shapeRange[1];
+            return true;
         }
     }
 }

@@ -1,7 +1,8 @@
-using System;
 using System.Collections.Generic;
+using System.Linq;
 using Microsoft.Office.Core;
 using PowerUser.Model;
+using CalreNix.Model.Helpers;
 using Word = Microsoft.Office.Interop.Word;
 
 namespace CalreNix.Model.Managers
@@ -11,55 +12,94 @@ namespace CalreNix.Model.Managers
     /// </summary>
     internal class DocumentManager
     {
+        #region Fields
+        private static readonly object Lock = new object();
+        private static volatile DocumentManager _instance;
+        #endregion
+        #region Constructors
         private DocumentManager()
         {
         }
+        #endregion
+        #region Properties
+        internal static DocumentManager Instance
+        {
+            get
+            {
+                if (_instance != null)
+                {
+                    return _instance;
+                }
 
-        internal static DocumentManager Instance { get; } = new DocumentManager();
+                lock (Lock)
+                {
+                    if (_instance == null)
+                    {
+                        _instance = new DocumentManager();
+                    }
+                }
+                return _instance;
+            }
+        }
 
+        private static Word.Document ActiveDocument => ConstantsWord.Instance.Application.ActiveDocument;
+        #endregion
+
+        #region Methods
+        /// <summary>
+        /// Word opens a new mail with the active document attached.
+        /// </summary>
         internal void SendAsAttachment()
         {
-            throw new NotImplementedException();
+            ActiveDocument.SendMail();
         }
 
         internal OfficeShape CreateOfficeShape(MsoAutoShapeType msoAutoShapeType, float left, float top, float width, float height)
         {
-            throw new NotImplementedException();
+            return new WordShape(AddShape(msoAutoShapeType, left, top, width, height));
         }
 
         internal void UnSelectShapes()
         {
-            throw new NotImplementedException();
+            ConstantsWord.Instance.Application.Selection.Collapse();
         }
 
+        /// <summary>
+        /// Groups through the selection, as Word groups what is selected; the group stays selected.
+        /// </summary>
         internal OfficeShape GroupShapes(List<OfficeShape> shapesToGroup)
         {
-            throw new NotImplementedException();
+            for (var i = 0; i < shapesToGroup.Count; i++)
+            {
+                shapesToGroup[i].Select(i == 0);
+            }
+            return new WordShape(ConstantsWord.Instance.Application.Selection.ShapeRange.Group()[1]);
         }
 
         internal OfficeShape GroupShapes(params OfficeShape[] shapes)
         {
-            throw new NotImplementedException();
+            return GroupShapes(shapes.ToList());
         }
 
         internal List<OfficeShape> UnGroupShape(OfficeShape shape)
         {
-            throw new NotImplementedException();
+            return ((WordShape)shape).Shape.Ungroup().Select(s => (OfficeShape)new WordShape(s)).ToList();
         }
 
         internal OfficeShape GetShape(int shapeId)
         {
-            throw new NotImplementedException();
+            var shape = ActiveDocument.Shapes.FirstOrDefault(s => s.Id == shapeId);
+            return shape == null ? null : new WordShape(shape);
         }
 
         internal List<OfficeShape> GetSelectedShapes()
         {
-            throw new NotImplementedException();
+            return ConstantsWord.Instance.Application.Selection.ShapeRange.Select(s => (OfficeShape)new WordShape(s)).ToList();
         }
 
         internal Word.Shape AddShape(MsoAutoShapeType msoAutoShapeType, float left, float top, float width, float height)
         {
-            throw new NotImplementedException();
+            return ActiveDocument.Shapes.AddShape(msoAutoShapeType, left, top, width, height);
         }
 
         /// <summary>
@@ -67,7 +107,8 @@ namespace CalreNix.Model.Managers
         /// </summary>
         internal Word.Shape AddPicture(string fileName, MsoTriState linkToFile, MsoTriState saveWithDocument, float left, float top, float width, float height)
         {
-            throw new NotImplementedException();
+            return ActiveDocument.Shapes.AddPicture(fileName, linkToFile, saveWithDocument, left, top, width, height);
         }
+        #endregion
     }
 }

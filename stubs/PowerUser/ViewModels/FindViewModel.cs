@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
+using PowerUser.Model.CustomUI;
 using PowerUser.Model.CustomUI.Artefacts;
 using PowerUser.Model.CustomUI.Artefacts.Ribbon.Controls;
 using PowerUser.Model.CustomUI.Controls;
@@ -85,11 +86,9 @@ namespace PowerUser.ViewModels
         /// </summary>
         public void Find()
         {
-            var actionManager = (OfficeActionManager)OfficeGlobals.Instance.PuOfficeApplication.ActionManager;
             var searchText = (SearchText ?? string.Empty).Trim();
             Results = new ObservableCollection<FindResult>(_features.Where(r =>
-                r.Label.IndexOf(searchText, StringComparison.CurrentCultureIgnoreCase) >= 0
-                && (r.Control.GetVisible?.Invoke() ?? actionManager.GetVisible(r.Control.Id))));
+                r.Label.IndexOf(searchText, StringComparison.CurrentCultureIgnoreCase) >= 0 && PuRibbon.IsVisible(r.Control)));
         }
 
         private void Run(FindResult result)

@@ -82,13 +82,20 @@ namespace PowerUser.Model.CustomUI
         /// </summary>
         public bool GetVisible(IRibbonControl control)
         {
-            var controlBase = GetControl(control);
+            return IsVisible(GetControl(control));
+        }
+
+        /// <summary>
+        /// The visibility rule of GetVisible, also used by the find window.
+        /// </summary>
+        public static bool IsVisible(ControlBase controlBase)
+        {
             var isFreeVersion = !LicenseManager.Instance.IsValidLicense || ConstantsForDebug.Instance.FOR_DEBUG_IS_FREE_VERSION;
             if (isFreeVersion && controlBase.IsFreeVersionCompatible)
             {
                 return true;
             }
-            return controlBase.GetVisible?.Invoke() ?? ActionManager.GetVisible(control.Id);
+            return controlBase.GetVisible?.Invoke() ?? ActionManager.GetVisible(controlBase.Id);
         }
 
         public bool GetEnabled(IRibbonControl control)

@@ -16,6 +16,10 @@ namespace PowerUser.Model.Managers
         /// </summary>
         public static string PicturesFolder => Path.Combine(Helper.DataFolder, "Library", "Pictures");
 
+        public static string LogosFolder => Path.Combine(Helper.DataFolder, "Library", "Logos");
+
+        public static string PexelsFolder => Path.Combine(Helper.DataFolder, "Library", "Pexels");
+
         /// <summary>
         /// There is no extension server: this makes sure the library's local folders exist.
         /// </summary>
@@ -23,6 +27,8 @@ namespace PowerUser.Model.Managers
         {
             Directory.CreateDirectory(IconsFolder);
             Directory.CreateDirectory(PicturesFolder);
+            Directory.CreateDirectory(LogosFolder);
+            Directory.CreateDirectory(PexelsFolder);
         }
     }
 }

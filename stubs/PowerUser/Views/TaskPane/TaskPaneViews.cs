@@ -11,6 +11,7 @@ using PowerUser.Model.Helpers;
 using PowerUser.Model.Interfaces;
 using PowerUser.Model.Managers;
 using PowerUser.ViewModels.Library;
+using PowerUser.ViewModels.Library.Pictures.Pexels;
 using PowerUser.Views.Interfaces;
 using PowerUser.Views.Library;
 using PuCommon.Model.FeatureUsages;
@@ -30,6 +31,12 @@ namespace PowerUser.Views.TaskPane
 
         public TaskPaneTabExplorerView(ITabExplorerSettings settings)
         {
+            // One line per application: the documents stay on one scrolling line; otherwise they wrap.
+            var panel = new FrameworkElementFactory(settings.OneLinePerApplication ? typeof(StackPanel) : typeof(WrapPanel));
+            panel.SetValue(StackPanel.OrientationProperty, Orientation.Horizontal);
+            _documents.ItemsPanel = new ItemsPanelTemplate(panel);
+            if (!settings.OneLinePerApplication)
+                ScrollViewer.SetHorizontalScrollBarVisibility(_documents, ScrollBarVisibility.Disabled);
             _documents.SelectionChanged += OnDocumentSelected;
             Content = _documents;
         }
@@ -54,8 +61,8 @@ namespace PowerUser.Views.TaskPane
     }
 
     /// <summary>
-    /// The library pane: the inserter's Word templates page, the icons and pictures of the local
-    /// library folders, and the charts and maps shipped in this assembly. A click inserts a tile.
+    /// The library pane: the inserter's Word templates page, the icons, logos, pictures and Pexels
+    /// pictures of the local library folders, and the charts and maps shipped in this assembly. A click inserts a tile.
     /// </summary>
     public class TaskPaneLibraryView : UserControl, ITaskPane
     {
@@ -75,12 +82,14 @@ namespace PowerUser.Views.TaskPane
 
             if (officeInserter.CanInsertWordTemplates)
                 AddLibrary(LibraryType.WordTemplate, Translations.TEMPLATES, () => officeInserter.TemplatesLibraryUserControl);
-            AddLibrary(LibraryType.Icons, Translations.ICONS,
-                () => CreateFolderLibrary(ExtensionManager.IconsFolder, puImage => officeInserter.InsertIcon(puImage, true, INSERT_FACTOR)));
-            AddLibrary(LibraryType.Pictures, Translations.PICTURES,
-                () => CreateFolderLibrary(ExtensionManager.PicturesFolder, puImage => officeInserter.InsertLocalPicture(puImage, INSERT_FACTOR),
+            AddLibrary(LibraryType.Icons, Translations.ICONS, () => Stack(
+                CreateFolderLibrary(ExtensionManager.IconsFolder, puImage => officeInserter.InsertIcon(puImage, true, INSERT_FACTOR)),
+                CreateFolderLibrary(ExtensionManager.LogosFolder, puImage => officeInserter.InsertClearbitLogo(puImage, true, INSERT_FACTOR))));
+            AddLibrary(LibraryType.Pictures, Translations.PICTURES, () => Stack(
+                CreateFolderLibrary(ExtensionManager.PicturesFolder, puImage => officeInserter.InsertLocalPicture(puImage, INSERT_FACTOR),
                     CreateButton(Translations.INSERT_PICTURE_FROM_THIS_COMPUTER, officeInserter.InsertPictureFromComputer),
-                    CreateButton(Translations.INSERT_ONLINE_PICTURES, officeInserter.InsertPictureFromBing)));
+                    CreateButton(Translations.INSERT_ONLINE_PICTURES, officeInserter.InsertPictureFromBing)),
+                CreateFolderLibrary(ExtensionManager.PexelsFolder, puImage => officeInserter.InsertPexelsImage(puImage, PexelPhotoFormat.Original))));
             if (officeInserter.CanInsertCharts)
                 AddLibrary(LibraryType.Charts, Translations.CHARTS,
                     () => CreateLibrary(GetResourceImages(CHARTS_RESOURCES), puImage => officeInserter.InsertChart(puImage, assembly)));
@@ -193,6 +202,14 @@ namespace PowerUser.Views.TaskPane
 
             library.Children.Add(new ScrollViewer { Content = tiles, VerticalScrollBarVisibility = ScrollBarVisibility.Auto });
             return library;
+        }
+
+        /// <summary>
+        /// Two folder libraries of one tab, one above the other.
+        /// </summary>
+        private static UIElement Stack(UIElement first, UIElement second)
+        {
+            return new ScrollViewer { Content = new StackPanel { Children = { first, second } }, VerticalScrollBarVisibility = ScrollBarVisibility.Auto };
         }
 
         private static Button CreateButton(object content, Action onClick)

@@ -88,13 +88,13 @@ namespace CalreNix.Model.Managers
 
         internal OfficeShape GetShape(int shapeId)
         {
-            var shape = ActiveDocument.Shapes.FirstOrDefault(s => s.Id == shapeId);
+            var shape = ActiveDocument.Shapes.Cast<Word.Shape>().FirstOrDefault(s => s.Id == shapeId);
             return shape == null ? null : new WordShape(shape);
         }
 
         internal List<OfficeShape> GetSelectedShapes()
         {
-            return ConstantsWord.Instance.Application.Selection.ShapeRange.Select(s => (OfficeShape)new WordShape(s)).ToList();
+            return ConstantsWord.Instance.Application.Selection.ShapeRange.Cast<Word.Shape>().Select(s => (OfficeShape)new WordShape(s)).ToList();
         }
 
         internal Word.Shape AddShape(MsoAutoShapeType msoAutoShapeType, float left, float top, float width, float height)

@@ -10,7 +10,7 @@ using PuCommon.Properties;
 namespace PowerUser.Model.Helpers
 {
     /// <summary>
-    /// Its values are kept under the "Common" node of the settings file; every setter saves.
+    /// Its values are kept under the "Common" node of the settings file; the settings window and the licence key save them.
     /// </summary>
     public class UserSettingsManagerPu : UserSettingsManager
     {
@@ -31,36 +31,24 @@ namespace PowerUser.Model.Helpers
         /// <summary>
         /// A LogType name ("Error" by default), setting "LogLevel".
         /// </summary>
-        public string LogLevelType
-        {
-            get => GetSetting<PuStringSetting>(LOG_LEVEL).Value;
-            set => SetString(LOG_LEVEL, value);
-        }
+        public string LogLevelType => GetSetting<PuStringSetting>(LOG_LEVEL).Value;
 
-        public bool GreyOutFeaturesWhenNoActiveDocument
-        {
-            get => GetSetting<PuBooleanSetting>(GREY_OUT_FEATURES).Value;
-            set
-            {
-                GetSetting<PuBooleanSetting>(GREY_OUT_FEATURES).Value = value;
-                Serialize();
-            }
-        }
+        public bool GreyOutFeaturesWhenNoActiveDocument => GetSetting<PuBooleanSetting>(GREY_OUT_FEATURES).Value;
 
         public string LicenseKey
         {
             get => GetSetting<PuStringSetting>(LICENSE_KEY).Value;
-            set => SetString(LICENSE_KEY, value);
+            set
+            {
+                GetSetting<PuStringSetting>(LICENSE_KEY).Value = value;
+                Serialize();
+            }
         }
 
         /// <summary>
         /// Path of the local shared-library list.
         /// </summary>
-        public string SharedLibrariesFile
-        {
-            get => GetSetting<PuStringSetting>(SHARED_LIBRARIES_FILE).Value;
-            set => SetString(SHARED_LIBRARIES_FILE, value);
-        }
+        public string SharedLibrariesFile => GetSetting<PuStringSetting>(SHARED_LIBRARIES_FILE).Value;
 
         protected override void InitializeSlaves()
         {
@@ -99,12 +87,6 @@ namespace PowerUser.Model.Helpers
                 IsHidden = isHidden,
                 Type = Type
             });
-        }
-
-        private void SetString(string id, string value)
-        {
-            GetSetting<PuStringSetting>(id).Value = value;
-            Serialize();
         }
     }
 }

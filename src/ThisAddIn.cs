@@ -4,7 +4,6 @@ using CalreNix.Model.Helpers;
 using Microsoft.Office.Core;
 using PowerUser.Model.CustomUI;
 using PowerUser.Model.Helpers;
-using PowerUser.Model.TaskPane;
 
 namespace CalreNix
 {
@@ -19,11 +18,10 @@ namespace CalreNix
         }
 
         /// <summary>
-        /// The Word model comes first: everything after it reads the application through it.
+        /// Runs after Word has the ribbon XML, so the Word model is already there.
         /// </summary>
         private void ThisAddIn_Startup(object sender, EventArgs e)
         {
-            OfficeGlobals.Instance.PuOfficeApplication = new ApplicationWord { Application_Word = Application, CustomTaskPanes = CustomTaskPanes };
             // The task panes' WPF views dispatch through the WPF application, which an add-in
             // does not have until one is made; it must outlive every window.
             if (System.Windows.Application.Current == null)
@@ -32,27 +30,17 @@ namespace CalreNix
             }
 
             Initializer.Initialize();
-            var userSettings = ConstantsWord.Instance.UserSettingsManager;
             EventsWord.Instance.Start();
-
-            // Panes belong to a document, so they open at startup only when one is open.
-            if (OfficeGlobals.Instance.PuOfficeApplication.HasActiveOfficeObject)
-            {
-                if (userSettings.OpenTaskPaneLibraryAtStartup)
-                {
-                    TaskPaneManagerWord.Instance.ToggleTaskPaneVisibility(TaskPaneEnum.Library, true);
-                }
-                if (userSettings.OpenTabExplorerAtStartup)
-                {
-                    TaskPaneManagerWord.Instance.ToggleTaskPaneVisibility(TaskPaneEnum.TabExplorer, true);
-                }
-            }
-
             OfficeGlobals.Instance.PuOfficeApplication.ShowStartupNotification();
         }
 
+        /// <summary>
+        /// The runtime asks for the ribbon before Startup and Word asks it for its XML at once, so
+        /// the Word model, which everything reads the application through, is made here.
+        /// </summary>
         protected override IRibbonExtensibility CreateRibbonExtensibilityObject()
         {
+            OfficeGlobals.Instance.PuOfficeApplication = new ApplicationWord { Application_Word = Application, CustomTaskPanes = CustomTaskPanes };
             return new PuRibbon();
         }
     }

@@ -13,8 +13,11 @@ namespace WordHost
             var word = new Word.Application();
             var document = args.Length > 0 ? word.Documents.Open(args[0]) : word.Documents.Add();
             var addIn = new CalreNix.ThisAddIn();
+            // Word's order: the ribbon object, its XML, and only then Startup.
+            addIn.Startup += (sender, e) => Console.WriteLine("Startup raised");
             var ribbon = addIn.Load(word);
             Console.WriteLine(ribbon.GetCustomUI("Microsoft.Word.Document"));
+            addIn.Start();
 
             // Word calls the callback that the XML names ("OnButtonClicked") with the clicked control.
             ribbon.GetType().GetMethod("OnButtonClicked").Invoke(ribbon, new object[] { new RibbonControl("btnFileSendAsAttachment") });

@@ -82,7 +82,7 @@ namespace Microsoft.Office.Tools
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    /// <summary>Base of an add-in; Load and Unload do what the runtime does when Word loads or unloads it.</summary>
+    /// <summary>Base of an add-in; Load, Start and Unload do what the runtime does when Word loads or unloads it.</summary>
     public abstract class AddInBase
     {
         public event EventHandler Startup;
@@ -93,13 +93,17 @@ namespace Microsoft.Office.Tools
 
         public CustomTaskPaneCollection CustomTaskPanes { get; } = new CustomTaskPaneCollection();
 
-        /// <summary>Binds Word, asks for the ribbon object, raises Startup and returns the ribbon object.</summary>
+        /// <summary>Binds Word and returns the ribbon object, which Word asks for its XML at once, before Start.</summary>
         public IRibbonExtensibility Load(Interop.Word.Application application)
         {
             Application = application;
-            var ribbon = CreateRibbonExtensibilityObject();
+            return CreateRibbonExtensibilityObject();
+        }
+
+        /// <summary>Raises Startup, once Word has the ribbon XML.</summary>
+        public void Start()
+        {
             Startup?.Invoke(this, EventArgs.Empty);
-            return ribbon;
         }
 
         public void Unload()

@@ -38,7 +38,8 @@ namespace PowerUser.Model.Helpers
         protected abstract CustomTaskPane CreateCustomTaskPane(TaskPaneObject taskPaneObject);
 
         /// <summary>
-        /// Creates the pane, registers it for the active Office object and initializes its view.
+        /// Creates the pane, registers it for the active Office object and initializes its view; the
+        /// pane shows before its visibility is watched, so the ribbon's toggle buttons are refreshed here.
         /// </summary>
         protected void CreateTaskPane(TaskPaneObject taskPaneObject)
         {
@@ -57,6 +58,7 @@ namespace PowerUser.Model.Helpers
 
             OnTaskPaneCreated(taskPaneObject);
             InitializeTaskPane(taskPaneObject);
+            OfficeGlobals.Instance.Ribbon?.Invalidate();
         }
 
         /// <summary>

@@ -70,7 +70,7 @@ namespace CalreNix.Tests
         {
             var find = new Find();
             var listed = new RibbonConstantsWord().Controls.Where(c => !find.IsListedTwice(c)).Select(c => c.Id).OrderBy(i => i, StringComparer.Ordinal);
-            Assert.Equal(new[] { "BtnSettings", "btnAboutYourPowerUserLicense", "btnBlogs", "btnDefaultLibrary", "btnFileSendAsAttachment", "btnInsertCharts",
+            Assert.Equal(new[] { "BtnSettings", "FREE_VERSION_btnInsertLicenseKey", "FREE_VERSION_btnOurOffers", "btnAboutYourPowerUserLicense", "btnBlogs", "btnDefaultLibrary", "btnFileSendAsAttachment", "btnInsertCharts",
                 "btnInsertIcons", "btnInsertLicenseKey", "btnInsertMaps", "btnInsertPictures", "btnInsertWordTemplates", "btnRecommendPowerUser",
                 "btnTabExplorer", "btnUserGuide", "btnWordShortcuts", "btnYoutube" }, listed);
         }

@@ -5,7 +5,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
 using PowerUser.Model.CustomUI;
-using PowerUser.Model.CustomUI.Artefacts;
 using PowerUser.Model.CustomUI.Artefacts.Ribbon.Controls;
 using PowerUser.Model.CustomUI.Controls;
 using PowerUser.Model.Helpers;
@@ -56,15 +55,14 @@ namespace PowerUser.ViewModels
         protected abstract bool IsADuplicate(ControlBase controlBase);
 
         /// <summary>
-        /// Containers, controls without an action, free-version copies and the information split's
-        /// default button.
+        /// Containers, controls without an action and the information split's default button (the
+        /// visibility rule keeps one of each free-version pair).
         /// </summary>
         protected bool IsCommonDuplicate(ControlBase controlBase)
         {
             return controlBase is RibbonObject || controlBase is RibbonTabs || controlBase is RibbonTab || controlBase is RibbonGroup
                    || controlBase is RibbonMenu || controlBase is RibbonSplitButton
                    || string.IsNullOrEmpty(controlBase.OnAction)
-                   || controlBase.Id.StartsWith(CustomUiConstants.ConstantsWord.FREE_VERSION)
                    || controlBase.Id == DEFAULT_INFORMATION;
         }
 

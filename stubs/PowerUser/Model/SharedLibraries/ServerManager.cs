@@ -1,9 +1,8 @@
-// Replacement for the maker's shared Office library: shared libraries, read from a local list file.
+// Replacement for the maker's shared Office library: shared libraries, read from local list files.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Xml.Linq;
 using PowerUser.Model.Helpers;
 using PuCommon.Model.Helpers;
@@ -11,10 +10,12 @@ using PuCommon.Model.Helpers;
 namespace PowerUser.Model.SharedLibraries
 {
     /// <summary>
-    /// Reads the shared-library list (the file named by the SharedLibrariesFile setting) on each use:
+    /// Reads the shared-library lists on each use: the add-in's own templates, shipped beside this
+    /// assembly (Library/Templates/SharedLibraries.xml), then the file named by the SharedLibrariesFile
+    /// setting when there is one. Each list is
     /// &lt;SharedLibraries&gt;&lt;WordTemplate Company="" Team="" Name="" IsPowerUserCompany="false"
-    /// Source="path or URI" Preview="path or URI, optional" /&gt;&lt;/SharedLibraries&gt;.
-    /// A missing file means no shared libraries.
+    /// Source="path or file URI" Preview="path or file URI, optional" /&gt;&lt;/SharedLibraries&gt;;
+    /// a relative path is relative to the list's folder.
     /// </summary>
     public class ServerManager
     {
@@ -32,8 +33,7 @@ namespace PowerUser.Model.SharedLibraries
         public IEnumerable<PuSharedWordTemplate> SharedWordTemplates => ReadSharedWordTemplates();
 
         /// <summary>
-        /// Copies the source (a path or a file URI; other URIs are downloaded) to the local path
-        /// when the local file is missing.
+        /// Copies the source file to the local path when the local file is missing.
         /// </summary>
         internal void Fetch(string source, string localPath)
         {
@@ -41,27 +41,25 @@ namespace PowerUser.Model.SharedLibraries
                 return;
 
             Directory.CreateDirectory(Path.GetDirectoryName(localPath));
-            var uri = new Uri(source, UriKind.RelativeOrAbsolute);
-            if (uri.IsAbsoluteUri && !uri.IsFile)
-            {
-                using (var client = new WebClient())
-                    client.DownloadFile(uri, localPath);
-            }
-            else
-            {
-                File.Copy(uri.IsAbsoluteUri ? uri.LocalPath : source, localPath);
-            }
+            File.Copy(source, localPath);
         }
 
         private static List<PuSharedWordTemplate> ReadSharedWordTemplates()
         {
-            var file = UserSettingsManagerPu.Instance.SharedLibrariesFile;
+            var templates = ReadSharedWordTemplates(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Library", "Templates", "SharedLibraries.xml"));
+            templates.AddRange(ReadSharedWordTemplates(UserSettingsManagerPu.Instance.SharedLibrariesFile));
+            return templates;
+        }
+
+        private static List<PuSharedWordTemplate> ReadSharedWordTemplates(string file)
+        {
             if (!File.Exists(file))
                 return new List<PuSharedWordTemplate>();
 
             try
             {
-                return XDocument.Load(file).Root.Elements("WordTemplate").Select(CreateSharedWordTemplate).ToList();
+                var list = new Uri(Path.GetFullPath(file));
+                return XDocument.Load(file).Root.Elements("WordTemplate").Select(e => CreateSharedWordTemplate(e, list)).ToList();
             }
             catch (Exception exception)
             {
@@ -75,18 +73,18 @@ namespace PowerUser.Model.SharedLibraries
         /// WORD_TEMPLATES_FOLDER itself (the clean-up keeps only listed company and team folders);
         /// the preview is the local file's name with ".png".
         /// </summary>
-        private static PuSharedWordTemplate CreateSharedWordTemplate(XElement element)
+        private static PuSharedWordTemplate CreateSharedWordTemplate(XElement element, Uri list)
         {
-            var source = (string)element.Attribute("Source");
-            var uri = new Uri(source, UriKind.RelativeOrAbsolute);
-            var fileName = Path.GetFileName(uri.IsAbsoluteUri ? uri.LocalPath : source);
+            var source = new Uri(list, (string)element.Attribute("Source")).LocalPath;
+            var preview = (string)element.Attribute("Preview");
+            var fileName = Path.GetFileName(source);
             var template = new PuSharedWordTemplate
             {
                 CompanyName = (string)element.Attribute("Company"),
                 TeamName = (string)element.Attribute("Team"),
                 IsPowerUserCompany = (bool?)element.Attribute("IsPowerUserCompany") ?? false,
                 SourcePath = source,
-                PreviewSourcePath = (string)element.Attribute("Preview")
+                PreviewSourcePath = preview == null ? null : new Uri(list, preview).LocalPath
             };
             var folder = template.IsPowerUserCompany
                 ? OfficeGlobals.Instance.WORD_TEMPLATES_FOLDER

@@ -23,7 +23,7 @@ using Document = Microsoft.Office.Interop.Word.Document;
 namespace PowerUser.Views.TaskPane
 {
     /// <summary>
-    /// Lists the open documents, one line each; a click activates one.
+    /// Lists the open documents, one line each, anew whenever Word's documents change; a click activates one.
     /// </summary>
     public class TaskPaneTabExplorerView : UserControl, ITaskPane
     {
@@ -41,13 +41,32 @@ namespace PowerUser.Views.TaskPane
             Content = _documents;
         }
 
+        private static Microsoft.Office.Interop.Word.Application Application => ((IApplicationWord)OfficeGlobals.Instance.PuOfficeApplication).Application_Word;
+
         /// <summary>
-        /// Lists the open documents again.
+        /// Lists the open documents again, and follows Word's document changes from now on.
         /// </summary>
         public void Initialize()
         {
-            var documents = ((IApplicationWord)OfficeGlobals.Instance.PuOfficeApplication).Application_Word.Documents;
-            _documents.ItemsSource = documents.Cast<Document>().Select(d => new ListBoxItem { Content = d.Name, Tag = d }).ToList();
+            Application.DocumentChange -= OnDocumentChange;
+            Application.DocumentChange += OnDocumentChange;
+            ListDocuments();
+        }
+
+        /// <summary>
+        /// A new list, with nothing selected, so that each click activates its document.
+        /// </summary>
+        private void ListDocuments()
+        {
+            _documents.ItemsSource = Application.Documents.Cast<Document>().Select(d => new ListBoxItem { Content = d.Name, Tag = d }).ToList();
+        }
+
+        /// <summary>
+        /// A click's own activation changes the documents too: the list is rebuilt after the click is handled.
+        /// </summary>
+        private void OnDocumentChange()
+        {
+            Dispatcher.BeginInvoke(new Action(ListDocuments));
         }
 
         private void OnDocumentSelected(object sender, SelectionChangedEventArgs e)

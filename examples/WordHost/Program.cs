@@ -33,8 +33,6 @@ namespace WordHost
             }
 
             public string Id { get; }
-            public object Context => null;
-            public string Tag => null;
         }
     }
 }

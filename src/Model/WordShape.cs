@@ -26,8 +26,6 @@ namespace CalreNix.Model
             set => Shape.Name = value;
         }
 
-        public override int Id => Shape.Id;
-
         public override string AlternativeText
         {
             get => Shape.AlternativeText;

@@ -12,17 +12,11 @@ namespace Microsoft.Office.Core
     public interface IRibbonControl
     {
         string Id { get; }
-
-        object Context { get; }
-
-        string Tag { get; }
     }
 
     public interface IRibbonUI
     {
         void Invalidate();
-
-        void InvalidateControl(string ControlID);
     }
 
     public class CommandBars
@@ -44,11 +38,11 @@ namespace Microsoft.Office.Core
     /// <summary>Office's default theme colours.</summary>
     public class ThemeColorScheme
     {
-        // Dark1, Light1, Dark2, Light2, Accent1..Accent6, Hyperlink, FollowedHyperlink as 0xRRGGBB.
+        // Dark1, Light1, Dark2, Light2, Accent1..Accent6 as 0xRRGGBB.
         private static readonly int[] DefaultColors =
         {
             0x000000, 0xFFFFFF, 0x44546A, 0xE7E6E6, 0x4472C4, 0xED7D31,
-            0xA5A5A5, 0xFFC000, 0x5B9BD5, 0x70AD47, 0x0563C1, 0x954F72
+            0xA5A5A5, 0xFFC000, 0x5B9BD5, 0x70AD47
         };
 
         private readonly ThemeColor[] _colors = DefaultColors
@@ -72,7 +66,6 @@ namespace Microsoft.Office.Core
 
     public class ThemeFont
     {
-        public string Name { get; set; }
     }
 
     public class GlowFormat
@@ -118,14 +111,12 @@ namespace Microsoft.Office.Core
 
     public enum MsoReflectionType
     {
-        msoReflectionTypeNone = 0,
-        msoReflectionType1 = 1
+        msoReflectionTypeNone = 0
     }
 
     public enum MsoSoftEdgeType
     {
-        msoSoftEdgeTypeNone = 0,
-        msoSoftEdgeType1 = 1
+        msoSoftEdgeTypeNone = 0
     }
 
     public enum MsoWarpFormat
@@ -135,8 +126,7 @@ namespace Microsoft.Office.Core
 
     public enum MsoBevelType
     {
-        msoBevelNone = 1,
-        msoBevelCircle = 3
+        msoBevelNone = 1
     }
 
     public enum MsoThemeColorSchemeIndex
@@ -150,14 +140,11 @@ namespace Microsoft.Office.Core
         msoThemeAccent3 = 7,
         msoThemeAccent4 = 8,
         msoThemeAccent5 = 9,
-        msoThemeAccent6 = 10,
-        msoThemeHyperlink = 11,
-        msoThemeFollowedHyperlink = 12
+        msoThemeAccent6 = 10
     }
 
     public enum MsoThemeColorIndex
     {
-        msoNotThemeColor = 0,
         msoThemeColorDark1 = 1,
         msoThemeColorLight1 = 2,
         msoThemeColorDark2 = 3,
@@ -179,7 +166,6 @@ namespace Microsoft.Office.Core
 
     public enum MsoZOrderCmd
     {
-        msoBringToFront = 0,
         msoSendToBack = 1
     }
 
@@ -188,8 +174,7 @@ namespace Microsoft.Office.Core
         msoCTPDockPositionLeft = 0,
         msoCTPDockPositionTop = 1,
         msoCTPDockPositionRight = 2,
-        msoCTPDockPositionBottom = 3,
-        msoCTPDockPositionFloating = 4
+        msoCTPDockPositionBottom = 3
     }
 
     public enum RibbonControlSize

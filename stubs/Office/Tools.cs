@@ -60,8 +60,6 @@ namespace Microsoft.Office.Tools
     {
         private readonly List<CustomTaskPane> _panes = new List<CustomTaskPane>();
 
-        public int Count => _panes.Count;
-
         public CustomTaskPane Add(UserControl control, string title, object window)
         {
             var pane = new CustomTaskPane(control, title, window);

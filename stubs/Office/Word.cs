@@ -290,8 +290,6 @@ namespace Microsoft.Office.Interop.Word
 
         public WdColor Color { get; set; } = WdColor.wdColorAutomatic;
 
-        public string Name { get; set; } = "Calibri";
-
         public ReflectionFormat Reflection { get; } = new ReflectionFormat();
 
         public GlowFormat Glow { get; } = new GlowFormat();
@@ -335,8 +333,7 @@ namespace Microsoft.Office.Interop.Word
     public enum WdParagraphAlignment
     {
         wdAlignParagraphLeft = 0,
-        wdAlignParagraphCenter = 1,
-        wdAlignParagraphRight = 2
+        wdAlignParagraphCenter = 1
     }
 
     public enum WdColor

@@ -22,8 +22,6 @@ namespace Microsoft.Office.Interop.Word
 
         internal List<Shape> Items { get; } = new List<Shape>();
 
-        public int Count => Items.Count;
-
         public Shape AddShape(MsoAutoShapeType Type, float Left, float Top, float Width, float Height)
         {
             var shape = new Shape(_document, MsoShapeType.msoAutoShape, Type, Left, Top, Width, Height);
@@ -47,13 +45,6 @@ namespace Microsoft.Office.Interop.Word
             var shape = new Shape(_document, MsoShapeType.msoPicture, MsoAutoShapeType.msoShapeRectangle, Left, Top, Width, Height);
             Items.Add(shape);
             return shape;
-        }
-
-        /// <summary>Top-level shapes by name (string) or by Id (int).</summary>
-        public ShapeRange Range(object[] Names)
-        {
-            return new ShapeRange(Names.Select(n => Items.FirstOrDefault(s => n is int ? s.Id == (int)n : s.Name == n as string)
-                ?? throw new COMException("The item with the specified name wasn't found: " + n, unchecked((int)0x800A01C2))));
         }
 
         public IEnumerator<Shape> GetEnumerator() => Items.ToList().GetEnumerator();
@@ -153,8 +144,6 @@ namespace Microsoft.Office.Interop.Word
         public ShadowFormat Shadow { get; } = new ShadowFormat();
 
         public ThreeDFormat ThreeD { get; } = new ThreeDFormat();
-
-        internal Document Document => _document;
 
         /// <summary>Replace: this shape becomes the whole selection; otherwise it is added to it.</summary>
         public void Select(bool Replace = true)
@@ -310,15 +299,10 @@ namespace Microsoft.Office.Interop.Word
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    /// <summary>The items of a group shape; indexes are 1-based.</summary>
+    /// <summary>The items of a group shape.</summary>
     public class GroupShapes : IEnumerable<Shape>
     {
         internal List<Shape> Items { get; } = new List<Shape>();
-
-        public int Count => Items.Count;
-
-        public Shape this[int index] => index >= 1 && index <= Count ? Items[index - 1]
-            : throw new COMException("The index into the specified collection is out of bounds.", unchecked((int)0x800A16BD));
 
         public IEnumerator<Shape> GetEnumerator() => Items.ToList().GetEnumerator();
 
@@ -337,8 +321,6 @@ namespace Microsoft.Office.Interop.Word
         public MsoTriState Visible { get; set; }
 
         public ColorFormat ForeColor { get; internal set; }
-
-        public float Weight { get; set; } = 0.75f;
     }
 
     public class ShadowFormat

@@ -32,11 +32,14 @@ namespace CalreNix.Tests
         [Fact]
         public void AGroupIsToldFromAShape()
         {
-            var shapes = new Word.Application().Documents.Add().Shapes;
+            var word = new Word.Application();
+            var shapes = word.Documents.Add().Shapes;
             var shape = shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 0, 0, 10, 10);
             var other = shapes.AddShape(MsoAutoShapeType.msoShapeOval, 20, 0, 10, 10);
             Assert.False(shape.IsGroup());
-            var group = shapes.Range(new object[] { shape.Name, other.Name }).Group();
+            shape.Select();
+            other.Select(false);
+            var group = word.Selection.ShapeRange.Group();
             Assert.True(group.IsGroup());
             Assert.True(group[1].IsGroup());
         }

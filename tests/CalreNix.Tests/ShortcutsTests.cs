@@ -19,7 +19,6 @@ namespace CalreNix.Tests
             var formatting = shortcuts.ShortCutGroups[3];
             Assert.Equal(Translations.SHORTCUT_GROUP_FORMATTING, formatting.Title);
             Assert.Equal(Translations.SHORTCUT_SUPERSCRIPT, formatting.Shortcuts[0].Title);
-            Assert.DoesNotContain(formatting.Shortcuts, s => s.Title == Translations.SHORTCUT_BOLD);
             Assert.Equal(Translations.PARAGRAPH_FORMATTING, shortcuts.ShortCutGroups[6].Title);
             Assert.All(shortcuts.ShortCutGroups.SelectMany(g => g.Shortcuts), s => Assert.False(string.IsNullOrEmpty(s.Keys), s.Title));
         }

@@ -11,6 +11,5 @@ namespace CalreNix.Model.Interfaces
         Word.Application Application { get; }
         UserSettingsManagerWord UserSettingsManager { get; }
         OfficeColorHelperWord ColorHelper { get; }
-        OfficeFontHelperWord FontHelper { get; }
     }
 }

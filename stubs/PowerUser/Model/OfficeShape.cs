@@ -10,7 +10,6 @@ namespace PowerUser.Model
     public abstract class OfficeShape
     {
         public abstract string Name { get; set; }
-        public abstract int Id { get; }
         public abstract string AlternativeText { get; set; }
         public abstract float Left { get; set; }
         public abstract float Top { get; set; }

@@ -27,9 +27,5 @@ namespace PowerUser.ViewModels
     /// </summary>
     public class PuAffiliateImageViewModel : PuImageBaseViewModel
     {
-        public PuAffiliateImageViewModel(PuImage puImage)
-        {
-            PuImage = puImage;
-        }
     }
 }

@@ -21,17 +21,9 @@ namespace PowerUser.ViewModels
         protected abstract OfficeApplication OfficeApplication { get; }
 
         /// <summary>
-        /// Bold, italic and underline.
+        /// The host's formatting shortcuts.
         /// </summary>
-        protected virtual List<Shortcut> GetFormattingShortcuts()
-        {
-            return new List<Shortcut>
-            {
-                new Shortcut(Translations.SHORTCUT_BOLD, Translations.SHORTCUT_TEXT_BOLD),
-                new Shortcut(Translations.SHORTCUT_ITALIC, Translations.SHORTCUT_TEXT_ITALIC),
-                new Shortcut(Translations.SHORTCUT_UNDERLINE, Translations.SHORTCUT_TEXT_UNDERLINE)
-            };
-        }
+        protected abstract List<Shortcut> GetFormattingShortcuts();
 
         protected ShortcutGroup FileManagementShortcuts()
         {

@@ -3,9 +3,7 @@ namespace PowerUser.Model.Enums
 {
     public enum OfficeApplication
     {
-        Word,
-        Excel,
-        PowerPoint
+        Word
     }
 
     /// <summary>
@@ -16,7 +14,6 @@ namespace PowerUser.Model.Enums
         Unknown,
         Office2010,
         Office2013,
-        Office2016,
         Office365
     }
 

@@ -4,7 +4,5 @@ namespace PowerUser.Model.FeatureUsages
     public interface IFeatureUsageKeys
     {
         string TabExplorerActivate { get; }
-        string TabExplorerOpenFileDirectory { get; }
-        string TabExplorerRename { get; }
     }
 }

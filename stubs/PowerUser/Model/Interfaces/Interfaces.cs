@@ -15,20 +15,15 @@ namespace PowerUser.Model.Interfaces
 
     public interface ITabExplorerSettings
     {
-        bool OpenTabExplorerAtStartup { get; }
         bool OneLinePerApplication { get; }
-        int TabExplorerHeight { get; }
     }
 
     public interface ITaskPaneLibrarySettings
     {
-        int TaskPaneLibraryWidth { get; }
-        bool OpenTaskPaneLibraryAtStartup { get; }
     }
 
     public interface ICompanyTemplates
     {
-        bool CompanyTemplatesAsDefaultLibraries { get; }
     }
 
     public interface IServerManagerWord

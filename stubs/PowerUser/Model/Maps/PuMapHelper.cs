@@ -11,14 +11,13 @@ using PuCommon.Properties;
 namespace PowerUser.Model.Maps
 {
     /// <summary>
-    /// A data map is a group named MAP holding its title (TITLE), a storage shape and the map's own group.
+    /// A data map is a group named POWER_USER_DATA_MAP holding its title (TITLE), a storage shape and the map's own group.
     /// In there, each area (AREA) keeps PuKeyValue(area name, value) in its alternative text and its label
     /// (name and/or value) in its text; CITY shapes, a LEGEND text listing the areas and a COLOR_LEGEND group
-    /// of swatches are optional. The map's MapsGroup is kept in the MAP group's alternative text.
+    /// of swatches are optional. The map's MapsGroup is kept in the outer group's alternative text.
     /// </summary>
     public static class PuMapHelper
     {
-        public const string MAP = "POWER_USER_DATA_MAP";
         public const string TITLE = "POWER_USER_DATA_MAP_TITLE";
         public const string AREA = "POWER_USER_DATA_MAP_AREA";
         public const string CITY = "POWER_USER_DATA_MAP_CITY";

@@ -1,11 +1,8 @@
 // Replacement for the maker's shared Office library: view-model interfaces.
-using System.Windows.Input;
-
 namespace PowerUser.ViewModels.Interfaces
 {
     public interface ISupportHelpButton
     {
-        ICommand HelpCommand { get; }
     }
 
     public interface IInsertResourcesViewModel

@@ -5,10 +5,6 @@ namespace PuCommon.Model.Notifications
 {
     public class Actions
     {
-        protected Actions()
-        {
-        }
-
         /// <summary>Opens the page in the default browser.</summary>
         public static void OpenWebPage(string url)
         {

@@ -54,19 +54,11 @@ namespace PowerUser.ViewModels.Library.Templates
 
         private PuImageViewModel CreateImageViewModel(ISharedLibraryWithPreview file)
         {
-            var preview = DefaultImage;
-            var height = TILE_WIDTH / 2;
-            if (file.PreviewFileExist)
-            {
-                preview = file.PreviewLocalPath;
-                using (var image = Helper.LoadImageFromPath(preview))
-                    height = TILE_WIDTH * image.Height / image.Width;
-            }
-
+            var preview = file.PreviewFileExist ? file.PreviewLocalPath : DefaultImage;
             var teams = new List<PuCategoryViewModel> { new PuCategoryViewModel(file.TeamName) };
             var puImage = new PuImage(null, null, file.LocalPath, file.LocalPath, preview, file.Name, null, teams,
                 new List<PuCategoryViewModel>(), new List<PuCategoryViewModel>(), null, Path.GetExtension(file.LocalPath));
-            return new PuImageViewModel(puImage, TILE_WIDTH, height);
+            return new PuImageViewModel(puImage, TILE_WIDTH, TILE_WIDTH / 2);
         }
     }
 }

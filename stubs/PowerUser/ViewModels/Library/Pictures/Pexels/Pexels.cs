@@ -3,15 +3,10 @@ namespace PowerUser.ViewModels.Library.Pictures.Pexels
 {
     public enum PexelPhotoFormat
     {
-        Original,
-        Large,
-        Medium,
-        Small
+        Original
     }
 
     public class PexelsPhotoFormatCategory
     {
-        public string Name { get; set; }
-        public PexelPhotoFormat Format { get; set; }
     }
 }

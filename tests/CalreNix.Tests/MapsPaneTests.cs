@@ -70,6 +70,11 @@ namespace CalreNix.Tests
             _pane.EqualizeRangesCommand.Execute(null);
             Assert.Equal(new[] { "≥120 #D9D9D9", "≥60 #F0F0F0", "≥0 #F4F4F4" }, StoredRanges);
             Assert.Equal(new[] { "#F0F0F0", "#F4F4F4", "#F4F4F4" }, new[] { Fill("West"), Fill("East"), Fill("South") });
+
+            _map.AlternativeText = new MapsGroup("Map_test") { RangesSettings = { new RangeSettings { ComparisonValue = 9, RangeColorHexa = "#D9D9D9" } } }.Serialize();
+            Open();
+            _pane.EqualizeRangesCommand.Execute(null);
+            Assert.Equal(9, _pane.RangesSettings.Single().ComparisonValue);
         }
 
         [Fact]
@@ -85,8 +90,13 @@ namespace CalreNix.Tests
             Open();
             Assert.False(_pane.CanRemoveRangeSettings);
             _pane.RemoveRangeSettingsCommand.Execute(_pane.RangesSettings[1]);
-            _pane.RemoveRangeSettingsCommand.Execute(_pane.RangesSettings[0]);
-            Assert.Single(StoredRanges);
+            Assert.Equal(2, StoredRanges.Length);
+
+            var raised = new List<string>();
+            _pane.PropertyChanged += (sender, e) => raised.Add(e.PropertyName);
+            _pane.AddRangeSettingsCommand.Execute(null);
+            Assert.True(_pane.CanRemoveRangeSettings);
+            Assert.Contains("CanRemoveRangeSettings", raised);
         }
 
         [Fact]

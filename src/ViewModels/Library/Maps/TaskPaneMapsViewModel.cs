@@ -375,7 +375,10 @@ namespace CalreNix.ViewModels.Library.Maps
             if (mapsGroup.IsGrandientColor)
                 _isGradientChecked = true;
             else if (mapsGroup.IsRangesColor)
+            {
+                _isGradientChecked = false;
                 _isRangesChecked = true;
+            }
             else
             {
                 LogHelper.Warning(
@@ -430,6 +433,7 @@ namespace CalreNix.ViewModels.Library.Maps
                 OnRangeSettingsViewModelChanged, IsInDesignMode);
             RangesSettings = new ObservableCollection<RangeSettingsViewModel>(rangesSettings);
             RaisePropertyChangedMvvmLight("CanAddMoreRangeSettings");
+            RaisePropertyChangedMvvmLight("CanRemoveRangeSettings");
         }
 
         /// <summary>
@@ -484,6 +488,7 @@ namespace CalreNix.ViewModels.Library.Maps
             else
                 PuMapHelper.UpdateMapShapeCommon(_officeShape, mapSettings, mapsGroup);
             RaisePropertyChangedMvvmLight("CanAddMoreRangeSettings");
+            RaisePropertyChangedMvvmLight("CanRemoveRangeSettings");
         }
 
         /// <summary>
@@ -493,9 +498,8 @@ namespace CalreNix.ViewModels.Library.Maps
         private void RemoveRangeSettings(RangeSettingsViewModel rangeSettingsViewModel)
         {
             var mapsGroup = PuMapHelper.InitializeMapsGroup(_officeShape);
-            // Here a single stored range can still not be removed, which differs from the
-            // three-range rule in CanRemoveRangeSettings.
-            if (mapsGroup.RangesSettings == null || mapsGroup.RangesSettings.Count < 2)
+            // At least two ranges must remain, as CanRemoveRangeSettings says.
+            if (mapsGroup.RangesSettings == null || mapsGroup.RangesSettings.Count <= 2)
                 return;
             mapsGroup.RangesSettings.RemoveAt(rangeSettingsViewModel.RangeSettingsIndex);
             var rangesSettings = MapHelper.Instance.GetRangesSettings(_officeShape, mapsGroup,
@@ -507,6 +511,7 @@ namespace CalreNix.ViewModels.Library.Maps
             else
                 PuMapHelper.UpdateMapShapeCommon(_officeShape, mapSettings, mapsGroup);
             RaisePropertyChangedMvvmLight("CanAddMoreRangeSettings");
+            RaisePropertyChangedMvvmLight("CanRemoveRangeSettings");
         }
 
         /// <summary>
@@ -519,9 +524,9 @@ namespace CalreNix.ViewModels.Library.Maps
             for (var i = 0; i < rss.Count; i++)
             {
                 var rs = rss[i];
-                // The division is by Count minus one, so one row would divide by zero; the first
-                // value stays fixed as the top bound.
-                rs.ComparisonValue = rss[0].ComparisonValue - rss[0].ComparisonValue * i / (rss.Count - 1);
+                // The division is by Count minus one, at least one, so a single row keeps its value;
+                // the first value stays fixed as the top bound.
+                rs.ComparisonValue = rss[0].ComparisonValue - rss[0].ComparisonValue * i / Math.Max(rss.Count - 1, 1);
             }
             RangesSettings = new ObservableCollection<RangeSettingsViewModel>(rss);
         }

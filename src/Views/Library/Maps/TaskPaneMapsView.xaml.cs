@@ -51,9 +51,12 @@ namespace CalreNix.Views.Library.Maps
             if (listViewItem.Items.Count <= 0)
                 return;
 
-            // The selected item is cast straight to RangeOperatorType, so the list must only hold
-            // values of that enum.
-            rangeSettingsViewModel.RangeOperator = (PowerUser.Model.Maps.RangeOperatorType)listViewItem.SelectedItem;
+            // A cleared selection leaves the operator as it is; the list only holds values of
+            // RangeOperatorType.
+            if (!(listViewItem.SelectedItem is PowerUser.Model.Maps.RangeOperatorType rangeOperator))
+                return;
+
+            rangeSettingsViewModel.RangeOperator = rangeOperator;
         }
 
         #endregion Methods

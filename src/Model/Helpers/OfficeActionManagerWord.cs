@@ -190,16 +190,15 @@ namespace CalreNix.Model.Helpers
                         return tpObj?.ActiveTaskPane != null && !tpObj.ActiveTaskPane.Control.IsDisposed && tpObj.ActiveTaskPane.Visible && tpObj.Document == ConstantsWord.Instance.Application.ActiveDocument;
                     case CustomUiConstants.ConstantsWord.TAB_EXPLORER:
                         {
-                            // Checked first because the lookup below indexes the TabExplorer key
-                            // directly and would throw for a document without it.
+                            // Checked first so that the lookup below finds a document with a
+                            // TabExplorer entry.
                             if (!IsTabExplorerPresent())
                             {
                                 return false;
                             }
 
-                            // The indexer throws if any earlier document lacks a TabExplorer
-                            // entry; the catch then reports not pressed.
-                            var commonTabExplorerInstance = TaskPaneManagerWord.Instance.TaskPaneStorage.FirstOrDefault(tp => tp.Value[TaskPaneEnum.TabExplorer].Title == TaskPaneTabExplorerViewModel.TaskPaneTitle);
+                            // Documents without a TabExplorer entry are passed over.
+                            var commonTabExplorerInstance = TaskPaneManagerWord.Instance.TaskPaneStorage.FirstOrDefault(tp => tp.Value.ContainsKey(TaskPaneEnum.TabExplorer) && tp.Value[TaskPaneEnum.TabExplorer].Title == TaskPaneTabExplorerViewModel.TaskPaneTitle);
                             commonTabExplorerInstance.Value.TryGetValue(TaskPaneEnum.TabExplorer, out TaskPaneObjectWord tabExplorerObj);
 
                             var isActive = tabExplorerObj?.ActiveTaskPane != null && !tabExplorerObj.ActiveTaskPane.Control.IsDisposed && tabExplorerObj.ActiveTaskPane.Visible;
@@ -273,7 +272,7 @@ namespace CalreNix.Model.Helpers
                 case CustomUiConstants.ConstantsWord.DEFAULT_LIBRARY:
                     // The toggle's pressed state is passed on, so releasing the button closes the
                     // pane.
-                    ActionsWord.ToggleLibraryPane(isPressed, LibraryType.Maps);
+                    ActionsWord.ToggleLibraryPane(isPressed, LibraryType.Library_Word);
                     break;
                 case CustomUiConstants.ConstantsWord.TAB_EXPLORER:
                     TaskPaneManagerWord.Instance.ToggleTaskPaneVisibility(TaskPaneEnum.TabExplorer, isPressed);

@@ -79,12 +79,13 @@ namespace CalreNix.Model.Helpers
                     // Cleanup events in case customtaskpane was disposed by user.
                     if (taskPane.Control.IsDisposed)
                     {
-                        // Every pane type of the active document is removed here, not just the
-                        // disposed one.
-                        AttachedCustomTaskPanes.Remove(ActiveOfficeObject);
+                        // Only the disposed pane and its pane object are dropped; the document's
+                        // other panes stay tracked.
+                        taskPanes.Remove(taskPaneEnum);
+                        TaskPaneStorage[ConstantsWord.Instance.Application.ActiveDocument].Remove(taskPaneEnum);
                         // Retrying after dropping the disposed entry goes down the else branch,
-                        // which creates a fresh pane. That ends the recursion as long as creation
-                        // registers it again.
+                        // which creates a fresh pane object and control. That ends the recursion
+                        // as long as creation registers it again.
                         ToggleTaskPaneVisibility(taskPaneEnum, isPressed);
                     }
                     else
@@ -202,21 +203,20 @@ namespace CalreNix.Model.Helpers
                         dockPosition = DockPosition.msoCTPDockPositionTop;
                         // Zero means the dimension is not set for a top-docked pane.
                         width = 0;
-                        // The stored setting is added on top of the default. For example, a
-                        // default of 100 and a saved 50 give 150. The size handlers store the raw
-                        // control size, so each reopen adds the default again.
-                        height = DefaultHeight + ConstantsWord.Instance.UserSettingsManager.TabExplorerHeight;
+                        // The size handlers store the control size, and a reopened pane takes it
+                        // back as it is.
+                        height = ConstantsWord.Instance.UserSettingsManager.TabExplorerHeight;
                         break;
                     case TaskPaneEnum.Library:
                         title = TaskPaneLibraryViewModel.TaskPaneTitle;
                         dockPosition = DockPosition.msoCTPDockPositionRight;
-                        width = DefaultWidth + ConstantsWord.Instance.UserSettingsManager.TaskPaneLibraryWidth;
+                        width = ConstantsWord.Instance.UserSettingsManager.TaskPaneLibraryWidth;
                         height = 0;
                         break;
                     case TaskPaneEnum.Maps:
                         title = PuMapHelper.TaskPaneTitle;
                         dockPosition = DockPosition.msoCTPDockPositionRight;
-                        width = DefaultWidth + ConstantsWord.Instance.UserSettingsManager.TaskPaneMapsWidth;
+                        width = ConstantsWord.Instance.UserSettingsManager.TaskPaneMapsWidth;
                         height = 0;
                         break;
                     default:
@@ -251,12 +251,12 @@ namespace CalreNix.Model.Helpers
         public override void ShowTaskPane(TaskPaneEnum taskPaneEnum)
         {
             var taskPaneObject = GetTaskPaneObject(taskPaneEnum);
-            // This removes any existing pane, along with the stored entry for the active document.
+            // This removes any existing pane of this type, along with its stored pane object.
             // The second lookup then builds a new pane object from the current saved sizes.
             RemoveTaskPane(taskPaneObject);
 
-            // The object is fetched again because RemoveTaskPane cleared the storage entry that
-            // the first one came from.
+            // The object is fetched again because RemoveTaskPane dropped the stored pane object
+            // that the first lookup returned.
             taskPaneObject = GetTaskPaneObject(taskPaneEnum);
             ShowTaskPane(taskPaneObject);
         }
@@ -314,10 +314,11 @@ namespace CalreNix.Model.Helpers
                     userControl.CleanUp();
                 }
 
-                // The whole per-document entry is dropped, so the document's other panes lose
-                // their storage too and are rebuilt on next access.
-                AttachedCustomTaskPanes.Remove(ActiveOfficeObject);
-                TaskPaneStorage.Remove(ConstantsWord.Instance.Application.ActiveDocument);
+                // Only this pane type's entries are dropped; the document's other panes stay
+                // tracked.
+                taskPanes.Remove(taskPaneObject.Type);
+                if (TaskPaneStorage.TryGetValue(ConstantsWord.Instance.Application.ActiveDocument, out var taskPaneObjects))
+                    taskPaneObjects.Remove(taskPaneObject.Type);
                 taskPane.Dispose();
 
                 ActiveTaskPane = null;

@@ -20,11 +20,6 @@ namespace PowerUser.Model.Helpers
 
         protected Dictionary<object, Dictionary<TaskPaneEnum, CustomTaskPane>> AttachedCustomTaskPanes { get; } = new Dictionary<object, Dictionary<TaskPaneEnum, CustomTaskPane>>();
         protected CustomTaskPane ActiveTaskPane { get; set; }
-        /// <summary>
-        /// The pane frame added to the saved control size: none, so a reopened pane keeps the saved size.
-        /// </summary>
-        protected int DefaultHeight => 0;
-        protected int DefaultWidth => 0;
         #endregion
 
         #region Methods

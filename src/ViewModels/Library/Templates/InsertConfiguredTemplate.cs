@@ -59,9 +59,11 @@ namespace CalreNix.ViewModels.Library.Templates
             // aspect; without one a fixed 320 by 160 is used.
             if (File.Exists(sharedTemplate.PreviewLocalPath))
             {
-                var previewImage = Helper.LoadImageFromPath(sharedTemplate.PreviewLocalPath);
-                puImageSize = new PuSize(320, previewImage.Height);
-                puImageSize.SetPreviewSize(previewImage.Width, previewImage.Height);
+                using (var previewImage = Helper.LoadImageFromPath(sharedTemplate.PreviewLocalPath))
+                {
+                    puImageSize = new PuSize(320, previewImage.Height);
+                    puImageSize.SetPreviewSize(previewImage.Width, previewImage.Height);
+                }
             }
             else
             {

@@ -43,14 +43,16 @@ namespace CalreNix.ViewModels.Library.Templates
                     document.ShowRevisions = false;
                     document.ShowSpellingErrors = false;
                     byte[] size = document.Range().EnhMetaFileBits;
-                    System.Drawing.Image image = System.Drawing.Image.FromStream(new System.IO.MemoryStream(size));
-
-                    // The preview is sized from a 960 width with the image's aspect ratio kept;
-                    // for example a 1920x2400 image would scale to a height of 1200.
-                    var puSize = new PuCommon.Model.PuSize(960, image.Height);
-                    puSize.SetPreviewSize(image.Width, image.Height);
-                    System.Drawing.Image thumb = PowerUser.Model.Helpers.ImageHelper.ScaleImage(image, (int)puSize.Height);
-                    thumb.Save(libraryWithPreview.PreviewLocalPath);
+                    using (var stream = new System.IO.MemoryStream(size))
+                    using (System.Drawing.Image image = System.Drawing.Image.FromStream(stream))
+                    {
+                        // The preview is sized from a 960 width with the image's aspect ratio kept;
+                        // for example a 1920x2400 image would scale to a height of 1200.
+                        var puSize = new PuCommon.Model.PuSize(960, image.Height);
+                        puSize.SetPreviewSize(image.Width, image.Height);
+                        using (System.Drawing.Image thumb = PowerUser.Model.Helpers.ImageHelper.ScaleImage(image, (int)puSize.Height))
+                            thumb.Save(libraryWithPreview.PreviewLocalPath);
+                    }
                 }
                 catch (Exception ex)
                 {
